@@ -1,0 +1,6 @@
+using PixelUp;
+
+#nullable disable
+public sealed class Placeholder
+{
+}

@@ -1,0 +1,5 @@
+#nullable disable
+internal interface IRefreshable
+{
+  void Refresh();
+}

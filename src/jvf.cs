@@ -1,0 +1,11 @@
+using PixelUp;
+
+#nullable disable
+internal interface IPipelineStage
+{
+  bool IsEnabled();
+
+  object GetState();
+
+  void Reset();
+}
