@@ -1,5 +1,7 @@
+using System;
 using System.Diagnostics;
 using System.Threading;
+using System.Windows.Forms;
 
 #nullable disable
 internal static class ThreadBoundStates
@@ -69,6 +71,19 @@ internal static class ThreadBoundStates
     {
       this.state = state;
       this.initialThreadId = Thread.CurrentThread.ManagedThreadId;
+    }
+  }
+}
+
+namespace PixelUp
+{
+  internal static class Program
+  {
+    [STAThread]
+    private static void Main()
+    {
+      Application.EnableVisualStyles();
+      Application.Run(new SuperResolutionForm());
     }
   }
 }
