@@ -1,5 +1,3 @@
-using PixelUp;
-
 #nullable disable
 internal interface IPipelineStage
 {

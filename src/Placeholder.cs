@@ -1,5 +1,3 @@
-using PixelUp;
-
 #nullable disable
 public sealed class Placeholder
 {

@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 
 #nullable disable
 internal static partial class ResourceStrings

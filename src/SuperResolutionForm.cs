@@ -1,6 +1,4 @@
-using OpenCvSharp;
 using OpenCvSharp.DnnSuperres;
-using PixelUp;
 using System;
 using System.ComponentModel;
 using System.IO;
